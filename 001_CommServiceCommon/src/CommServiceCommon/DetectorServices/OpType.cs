@@ -1,0 +1,34 @@
+namespace Melvitia.CommService.Common
+{
+    public enum OpType {
+        Ping,
+        ReadDataMemory,
+        ReadConfigration,
+        ReadCurrentMeasuredData,
+        KeepEditConfFromPcMode,
+        WriteConfiguration,
+        ReadFromRTC,
+        WriteToRTC,
+        ClearCounterMinMaxEtc,
+        DeactAlarms,
+        ReadCurrentDevStates,
+        EraseWholeDataMemory,
+        ReadMinMaxTimeMarks,
+        SetSupplyRegisters,
+        EnterServiceMode,
+        Reset,
+        ReadEEPROMDigiSond,
+        WriteEEPROMDigiSond,
+        SetBatteryExchanged,
+        AutodetectPing,
+        ControlDevice,
+        ServiceRead,
+        ServiceWrite,
+        UpgradeFW,
+        ReadRawData,
+        FlashErase,
+        Login,
+        ReadChannelInfo,
+        DetectProbes
+    }
+}

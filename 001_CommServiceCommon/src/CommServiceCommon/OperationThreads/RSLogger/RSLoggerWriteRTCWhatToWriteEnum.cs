@@ -1,0 +1,11 @@
+namespace Melvitia.CommService.Common.OperationThreads.RSLogger
+{
+    
+
+    public enum RSLoggerWriteRTCWhatToWriteEnum
+    {
+        DateTime = 0,
+        DelayedStart,
+        Both
+    }
+}

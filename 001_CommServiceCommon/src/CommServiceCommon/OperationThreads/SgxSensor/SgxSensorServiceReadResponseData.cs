@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace Melvitia.CommService.Common.OperationThreads.SgxSensor
+{
+    [DataContract]
+    public class SgxSensorServiceReadResponseData : SgxSensorResponseData
+    {
+        [DataMember]
+        public byte[] Data;
+    }
+}

@@ -1,0 +1,9 @@
+namespace Melvitia.CommService.Common.OperationThreads.ULogger
+{
+    public enum ULoggerClearCounterAndMinMaxSwitchEnum
+    {
+        ClearCounter = 0,
+        ClearMinMaxValues,
+        ClearBatteryCounter
+    }
+}

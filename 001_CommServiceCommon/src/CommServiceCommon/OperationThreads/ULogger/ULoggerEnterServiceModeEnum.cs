@@ -1,0 +1,9 @@
+namespace Melvitia.CommService.Common.OperationThreads.ULogger
+{
+    public enum ULoggerEnterServiceModeEnum
+    {
+        ServiceMode = 0,
+        MspBootloader,
+        ModemTunel
+    }
+}

@@ -1,0 +1,11 @@
+using System.Runtime.Serialization;
+
+namespace Melvitia.CommService.Common.OperationThreads.ULogger
+{
+    [DataContract]
+    public class ULoggerServiceReadResponseData : ULoggerResponseData
+    {
+        [DataMember]
+        public byte[] Data;
+    }
+}

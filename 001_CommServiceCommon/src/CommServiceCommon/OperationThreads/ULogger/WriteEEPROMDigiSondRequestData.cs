@@ -1,0 +1,21 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace Melvitia.CommService.Common.OperationThreads.ULogger
+{
+    [DataContract]
+    public class WriteEEPROMDigiSondRequestData : ULoggerServiceWriteRequestData
+    {
+        public WriteEEPROMDigiSondRequestData(byte addressPart, byte[] aData)
+            : base(0x8C000000u + (UInt32)addressPart, aData)
+        { }
+
+        public override void Verify()
+        {
+            base.Verify();
+
+            if (Data.Length != 0x10)
+                throw new ArgumentOutOfRangeException("Data");
+        }
+    }
+}

@@ -1,0 +1,7 @@
+namespace Melvitia.CommService.Common
+{
+    public interface IEEPROMDigiSondResponseData
+    {
+        byte[] EEPROMDigiSondData { get; }
+    }
+}

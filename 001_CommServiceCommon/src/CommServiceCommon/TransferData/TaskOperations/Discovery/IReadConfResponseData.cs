@@ -1,0 +1,10 @@
+namespace Melvitia.CommService.Common
+{
+    public interface IReadConfResponseData
+    {
+        byte[] ConfData { get; }
+        byte[] DeviceInfoData { get; }
+        IRtcBasic RtcBasic { get; }
+        byte[] FwVerArr { get; }
+    }
+}

@@ -1,0 +1,8 @@
+namespace Melvitia.CommService.Common
+{
+    public interface IRecordsResponseData
+    {
+        byte[] Data { get; }
+        IReadConfResponseData ReadConfData { get; }
+    }
+}

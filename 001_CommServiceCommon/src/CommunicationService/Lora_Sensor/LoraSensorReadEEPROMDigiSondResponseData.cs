@@ -1,0 +1,13 @@
+namespace Melvitia.CommService.Common.OperationThreads.LoraSensor
+{
+    /// <summary>
+    /// Represents response data for read eeprom digisond operation
+    /// </summary>
+    public class LoraSensorReadEEPROMDigiSondResponseData : LoraSensorServiceReadResponseData, IEEPROMDigiSondResponseData
+    {
+        public byte[] EEPROMDigiSondData
+        {
+            get { return this.Data; }
+        }
+    }
+}

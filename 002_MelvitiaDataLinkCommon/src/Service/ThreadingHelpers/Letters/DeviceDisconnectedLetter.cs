@@ -1,0 +1,9 @@
+using System.Net;
+
+namespace Melvitia.DataLinkCommon
+{
+    public class BusinessEndedLetter : Letter
+    {
+        public IPEndPoint ProgramServerEndpoint { get; set; }
+    }
+}
