@@ -3,7 +3,7 @@ using System.Runtime.Serialization;
 
 using Melvitia.CommunicationLibraryCommon.Protocols.OndraProtocols;
 
-using static Melvitia.CommunicationLibraryCommon.Protocols.OndraProtocols.ULoggerProtocol;
+using Melvitia.CommunicationLibraryCommon.Protocols.OndraProtocols.ULoggerProtocol;
 
 namespace Melvitia.CommService.Common.OperationThreads.ULogger
 {

@@ -1,4 +1,4 @@
-using Melvitia.CommunicationLibraryCommon.Protocols.OndraProtocols.WebSensor2Protocol;
+using Melvitia.CommunicationLibraryCommon.Protocols.BeltevoProtocols.WebSensor2Protocol;
 using System;
 using System.Runtime.Serialization;
 

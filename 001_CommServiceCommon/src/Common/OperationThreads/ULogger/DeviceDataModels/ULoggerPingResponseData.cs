@@ -71,7 +71,7 @@ namespace Melvitia.CommService.Common.OperationThreads.ULogger
 
             Scom = data[0];
             Kind = data[1];
-            SerialNumber = ConvertUtils.Numerics.BcdSnToInt(data, 2);
+            SerialNumber = Numerics.BcdSnToInt(data, 2);
             DeviceDescription = Encoding.Default.GetString(data, 6, 32).TrimEnd(new char[] { '\0', 'ÿ' });
             DeviceDescription = DeviceDescription.TrimEnd();
             NB = new byte[8];

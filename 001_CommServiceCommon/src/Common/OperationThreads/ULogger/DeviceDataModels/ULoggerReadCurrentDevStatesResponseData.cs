@@ -98,7 +98,7 @@ namespace Melvitia.CommService.Common.OperationThreads.ULogger
 
             this.data = data;
 
-            SerialNumber = ConvertUtils.Numerics.BcdSnToInt(data, 0);
+            SerialNumber = Numerics.BcdSnToInt(data, 0);
             NConf = data[4];
             SetupAct = data[5];
             AState = OndraProtoAStateHelper.ByteArrayToAState(data, 6);
@@ -134,7 +134,7 @@ namespace Melvitia.CommService.Common.OperationThreads.ULogger
             sb.AppendLine(String.Format("Alarm2: bin{0}", Convert.ToString(Alarm2, 2).PadLeft(8, '0')));
             sb.AppendLine(String.Format("MemOccP: {0}", MemOccP));
             sb.AppendLine(String.Format("TimeZone: {0}", TimeZone));
-            sb.AppendLine(String.Format("ATime: {0}", ConvertUtils.DateTimeConverts.BytesToDateTime(ATime, 0)));
+            sb.AppendLine(String.Format("ATime: {0}", DateTimeConverts.BytesToDateTime(ATime, 0)));
             sb.AppendLine(String.Format("IntTemp: hexstr{0}", BitConverter.ToString(IntTemp)));
             sb.AppendLine(String.Format("Pg: {0}", PageId));
             sb.AppendLine(String.Format("A2: {0}", A2));

@@ -1,0 +1,6 @@
+namespace Melvitia.CommService.Common
+{
+    public interface IReadCurrentMeasuredResponseData
+    {
+    }
+}

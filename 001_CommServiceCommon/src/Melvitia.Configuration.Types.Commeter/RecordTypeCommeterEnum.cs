@@ -1,0 +1,8 @@
+namespace Melvitia.Configuration.Types.Commeter
+{
+    public enum RecordTypeCommeterEnum
+    {
+        AllEmpty = 0,
+        SomeRecords
+    }
+}
