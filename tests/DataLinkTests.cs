@@ -4,6 +4,7 @@ using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Net.Sockets;
+using System.Text.RegularExpressions;
 using Melvitia.DataLinkCommon;
 using Microsoft.Win32;
 using Xunit;
@@ -17,9 +18,9 @@ namespace Melvitia.Tests
         private const string Root = @"HKEY_LOCAL_MACHINE\SOFTWARE\";
         private const string Svc = @"MelvitiaLoggers\DataLinkSvc\";
 
-        private static void WriteConf(string prefix, string driverId)
+        private static void WriteConf(string prefix, string driverId, int port = 8123, string server = "dbhost")
         {
-            Registry.SetValue(Root + prefix + Svc + "HttpServer", "Port", "8123");
+            Registry.SetValue(Root + prefix + Svc + "HttpServer", "Port", port.ToString());
             string dl = Root + prefix + Svc + "DataLinkCommConf";
             Registry.SetValue(dl, "DeviceServerPort", "10100");
             Registry.SetValue(dl, "ProgramServerMaxStartAttempts", "4");
@@ -29,12 +30,14 @@ namespace Melvitia.Tests
             Registry.SetValue(dl, "DataFilesRootDir", "/tmp/datalink");
             string db = Root + prefix + Svc + "DbConnPars";
             Registry.SetValue(db, "DriverID", driverId);
-            Registry.SetValue(db, "Server", "dbhost");
+            Registry.SetValue(db, "Server", server);
             Registry.SetValue(db, "Database", "Loggers");
             Registry.SetValue(db, "OSAuthent", "No");
             Registry.SetValue(db, "User_Name", "sa");
             // "pw" obfuscated: each byte XOR (170 + 16)
             Registry.SetValue(db, "Password", new string(new[] { (char)('p' ^ 186), (char)('w' ^ 186) }));
+            foreach (string key in new[] { "HttpServer", "DataLinkCommConf", "DbConnPars" })
+                Registry.LocalMachine.OpenSubKey(@"SOFTWARE\" + prefix + Svc + key).Flush(); // Mono writes the files lazily
         }
 
         public void Dispose()
@@ -74,6 +77,48 @@ namespace Melvitia.Tests
             ex = Assert.Throws<Exception>(() => DataLinkConfig.Instance.ReadConfFromRegistry());
             Assert.StartsWith("Can not get DataLink Service configuration", ex.Message);
         }
+
+        internal static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        [Fact]
+        public void Start_up_example_serves_the_diagnostic_page_over_http()
+        {
+            int port = FreePort();
+            WriteConf("", "MSSQL", port, "127.0.0.1," + FreePort());
+            var psi = new ProcessStartInfo("mono", Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "DataLinkExample.exe"))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true
+            };
+            psi.EnvironmentVariables["MONO_EVENTLOG_TYPE"] = "local:" + Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            DateTime started = DateTime.Now.AddSeconds(-1);
+
+            using (Process example = Process.Start(psi))
+            {
+                try
+                {
+                    Assert.Equal("Diagnostic page at http://127.0.0.1:" + port + "/", example.StandardOutput.ReadLine());
+                    string page = new WebClient().DownloadString("http://127.0.0.1:" + port + "/");
+
+                    Assert.Contains("<title>DatLink - Diagnostic</title>", page);
+                    Assert.Contains("Supported database versions:</span> <span class=\"val\">12.0, 13.0, 14.0", page);
+                    Assert.Contains("Server is unreachable.", page);
+                    var startAt = Regex.Match(page, "Last service start at:</span> <span class=\"val\">(.*?)</span>");
+                    Assert.InRange(DateTime.Parse(startAt.Groups[1].Value), started, DateTime.Now);
+                }
+                finally
+                {
+                    example.Kill();
+                }
+            }
+        }
     }
 
     public class DataLinkServiceTests
@@ -94,38 +139,6 @@ namespace Melvitia.Tests
             DatalinkEventLogHelper.DeleteEventLog();
 
             Assert.False(EventLog.Exists(Consts.LOG));
-        }
-
-        private static int FreePort()
-        {
-            var listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
-        }
-
-        [Fact]
-        public void Diagnostic_page_is_served_over_http()
-        {
-            DataLinkConfig.Instance.ConnPars.Server = "127.0.0.1," + FreePort();
-            Statistics.SetStartDt();
-            string url = "http://127.0.0.1:" + FreePort() + "/";
-            var server = new WebServer(req => Diag.GetDiag(), url);
-            server.Run();
-            try
-            {
-                string page = new WebClient().DownloadString(url);
-
-                Assert.Contains("<title>DatLink - Diagnostic</title>", page);
-                Assert.Contains("12.0, 13.0, 14.0", page);
-                Assert.Contains(Statistics.StartDt.ToString(), page);
-                Assert.Contains("Server is unreachable.", page);
-            }
-            finally
-            {
-                server.Stop();
-            }
         }
 
         private class RecordingConsumer : ConsumerThread
