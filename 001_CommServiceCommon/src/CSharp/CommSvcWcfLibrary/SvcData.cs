@@ -44,6 +44,7 @@ namespace Melvitia.CommService.Common
 	[KnownType(typeof(SgxSensorRequestData))]
 	[KnownType(typeof(LoraSensorRequestData))]
 	[KnownType(typeof(FlashMonitorRequestData))]
+	[KnownType(typeof(AutodetectPingRequestData))]
 	public abstract class OpRequestData : OperationData
 	{
 		public OpRequestData()

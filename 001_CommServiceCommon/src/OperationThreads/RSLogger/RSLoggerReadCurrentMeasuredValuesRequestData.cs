@@ -41,8 +41,10 @@ namespace Melvitia.CommService.Common.OperationThreads.RSLogger
         }
     }
 
+    [System.Runtime.Serialization.DataContract]
     public class RSLoggerReadCurrentMeasuredDataRequestData : RSLoggerRequestData
     {
+        [System.Runtime.Serialization.DataMember]
         public RSLoggerChannelsEnum MinMaxRequestedForChannels
         {
             get;

@@ -2,6 +2,7 @@ using System.Runtime.Serialization;
 
 namespace Melvitia.CommService.Common.OperationThreads.Multilogger
 {
+    [DataContract]
     public class MultiloggerSetSupplyRegistersRequestData : MultiloggerRequestData
     {
         [DataMember]

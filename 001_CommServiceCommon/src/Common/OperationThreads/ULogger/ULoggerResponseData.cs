@@ -15,6 +15,7 @@ namespace Melvitia.CommService.Common.OperationThreads.ULogger
     [KnownType(typeof(ULoggerReadRawDataResponseData))]
     [KnownType(typeof(ULoggerLoginResponseData))]
     [KnownType(typeof(ULoggerKeepEditConfFromPcModeResponseData))]
+    [KnownType(typeof(ULoggerReadEEPROMDigiSondResponseData))]
     public class ULoggerResponseData : OpResponseData
     { }
 }
