@@ -26,7 +26,7 @@ namespace Melvitia.CommService.Common.Common
                 int yearDev = Numerics.BcdToInt(data[8]);
                 yearDev = yearDev > 70 ? 1900 + yearDev : 2000 + yearDev;
                 response.DtDevice = new DateTime(yearDev, Numerics.BcdToInt(data[7]), Numerics.BcdToInt(data[5]),
-                    Numerics.BcdToInt(data[4]), Numerics.BcdToInt(data[3]), Numerics.BcdToInt(data[2]) & 0x7F);
+                    Numerics.BcdToInt(data[4]), Numerics.BcdToInt(data[3]), Numerics.BcdToInt((byte)(data[2] & 0x7F)));
 
                 response.DtCommService = DateTime.Now;
 

@@ -41,7 +41,7 @@ namespace Melvitia.CommService.Common.OperationThreads.WebSensor2
                 LowVoltageDetect = (data[2] & 0b10000000) != 0;
                 int year = (int)(data[8].BcdToInt());
                 year = year > 70 ? (1900 + year) : (2000 + year);
-                DtDevice = new DateTime(year, (int)data[7].BcdToInt(), (int)data[5].BcdToInt(), (int)data[4].BcdToInt(), (int)data[3].BcdToInt(), (int)data[2].BcdToInt());
+                DtDevice = new DateTime(year, (int)data[7].BcdToInt(), (int)data[5].BcdToInt(), (int)data[4].BcdToInt(), (int)data[3].BcdToInt(), (int)((byte)(data[2] & 0x7F)).BcdToInt());
                 DtCommService = DateTime.Now;
                 ValidDtDevice = true;
             }

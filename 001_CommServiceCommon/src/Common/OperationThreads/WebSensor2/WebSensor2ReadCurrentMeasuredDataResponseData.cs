@@ -45,7 +45,7 @@ namespace Melvitia.CommService.Common.OperationThreads.WebSensor2
             private set;
         }
 
-        public int SerialNumber => Data.BcdSnToInt(2);
+        public int SerialNumber => Data.BcdSnToInt(0);
 
         public byte NConf => Data[4];
 

@@ -36,7 +36,7 @@ namespace Melvitia.CommService.Common.OperationThreads.ULogger
         {
             byte[] recInfo = MSXEntriesFactory.GetRawDataForRecInfoBlock((new FirmwareMelvitiaType(responseData.ReadConfData.FwVerArr)), DateTime.Now, programID, recordNote);
             var retVal = MSXEntriesFactory.CreateNewMSXEntries(DevType.LD, fileName, pcInfoData, responseData.ReadConfData.ConfData, responseData.ReadConfData.DeviceInfoData,
-                                                responseData.Data, recInfo, responseData.RamUcData, null);
+                                                responseData.Data, recInfo, responseData.RamUcData, responseData.OperatingLogData);
 
             return retVal;
         }
