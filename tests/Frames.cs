@@ -13,6 +13,13 @@ namespace Melvitia.Tests
             return frame;
         }
 
+        public static byte[] Prefix(this byte[] frame, int length)
+        {
+            var prefix = new byte[length];
+            Array.Copy(frame, prefix, length);
+            return prefix;
+        }
+
         public static byte[] Float(float value)
         {
             return BitConverter.GetBytes(value);
