@@ -43,7 +43,7 @@ namespace Melvitia.Tests
         public void Dispose()
         {
             Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\MelvitiaLoggers", false);
-            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Wow6432Node", false);
+            Registry.LocalMachine.DeleteSubKeyTree(@"SOFTWARE\Wow6432Node\MelvitiaLoggers", false);
         }
 
         [Theory]
