@@ -1,8 +1,11 @@
 using System;
 using System.Linq;
 using System.IO;
+using System.Reflection;
+using System.Runtime.Remoting;
 using System.Runtime.Serialization;
 using System.ServiceModel;
+using System.ServiceModel.Channels;
 using Melvitia.CommService.Common;
 using Melvitia.CommService.Common.Helpers;
 using Melvitia.CommService.Common.OperationThreads.Multilogger;
@@ -92,6 +95,17 @@ namespace Melvitia.Tests
             {
                 return Channel.GetOpTableDebugString();
             }
+
+            /// <summary>
+            /// Faults the channel in use, as a failed call on a session does.
+            /// </summary>
+            public void FaultChannel()
+            {
+                var realProxy = RemotingServices.GetRealProxy(Channel);
+                var channelObject = realProxy.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Select(field => field.GetValue(realProxy)).OfType<CommunicationObject>().Single();
+                typeof(CommunicationObject).GetMethod("Fault", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(channelObject, null);
+            }
         }
 
         private class UnconfiguredProxy : ServiceProxyBase<ICommServiceWcf>
@@ -108,6 +122,7 @@ namespace Melvitia.Tests
 
                 Assert.Contains(ticket + ": done, MultiloggerPingResponseData", proxy.GetOpTableDebugString());
                 client.CancelOp(ticket);
+                proxy.FaultChannel();
                 Assert.DoesNotContain(ticket + ":", proxy.GetOpTableDebugString());
                 client.Close();
             }

@@ -225,8 +225,12 @@ namespace Melvitia.CommService.Common
 		{
 			lock (this.sync)
 			{
-				if (this.channel != null)
+				if (this.channel != null && ((System.ServiceModel.ICommunicationObject)((object)this.channel)).State != System.ServiceModel.CommunicationState.Faulted)
 					return;
+
+				this.CloseChannel();
+				if (this.channelFactory != null)
+					((IDisposable)this.channelFactory).Dispose();
 
 				this.channelFactory = new System.ServiceModel.ChannelFactory<T>(this.binding);
 				this.channel = this.channelFactory.CreateChannel(new System.ServiceModel.EndpointAddress(this.serviceEndpointUri));
