@@ -63,19 +63,28 @@ namespace Melvitia.Tests
             Assert.Equal(pcTime, ch3.ValueTime);
             Assert.True(ch3.Alarm2 && !ch3.Alarm1);
             Assert.True(((SgxSensorChannelCurrentMeassuredDataDecoded)decoded.GetChannelByNumber(1)).Alarm1);
+
+            var deviceTime = pcTime.AddMinutes(-3);
+            var channel = new SgxSensorChannelCurrentMeassuredDataDecoded(2, Frames.Float(1.5f), deviceTime, pcTime, false, true);
+            Assert.Equal(new[] { deviceTime, pcTime }, new[] { channel.ValueTime, channel.ValuePCTime });
             Assert.Throws<ArgumentOutOfRangeException>(() => new SgxSensorCurrentMeassuredDataDecoded(new byte[29], pcTime));
         }
 
         [Fact]
         public void LoRa_current_measured_values_are_decoded()
         {
-            var decoded = new LoraSensorCurrentMeassuredDataDecoded(MeasuredFrame(), DateTime.Now);
+            DateTime pcTime = DateTime.Now;
+            var decoded = new LoraSensorCurrentMeassuredDataDecoded(MeasuredFrame(), pcTime);
 
             Assert.Equal(90, decoded.BattP);
             Assert.Equal(1, decoded.CntOut);
             Assert.Equal(4.5f, decoded.GetChannelByNumber(4).Actual.Value);
             Assert.True(decoded.GetChannelByNumber(3).IsAlarm);
             Assert.False(decoded.GetChannelByNumber(2).IsAlarm);
+
+            var deviceTime = pcTime.AddMinutes(-3);
+            var channel = new LoraSensorChannelCurrentMeassuredDataDecoded(2, Frames.Float(1.5f), deviceTime, pcTime, false, true);
+            Assert.Equal(new[] { deviceTime, pcTime }, new[] { channel.ValueTime, channel.ValuePCTime });
             Assert.Throws<ArgumentOutOfRangeException>(() => new LoraSensorCurrentMeassuredDataDecoded(new byte[31], DateTime.Now));
         }
 

@@ -44,6 +44,7 @@ namespace Melvitia.CommService.Common.OperationThreads.LoraSensor
             DateTime aValueDateTime, DateTime valuePCTime, bool aAlarm1, bool aAlarm2) : base(aNumber)
         {
             SetValues(channelInArray, valuePCTime, aAlarm1, aAlarm2);
+            ValueTime = aValueDateTime;
         }
 
         public void SetValues(byte[] channelInArray, DateTime valuePCTime, bool aAlarm1, bool aAlarm2)

@@ -95,6 +95,7 @@ namespace Melvitia.CommService.Common.OperationThreads.SgxSensor
             : base(aNumber)
         {
             SetValues(channelInArray, valuePCTime, aAlarm1, aAlarm2);
+            this.ValueTime = aValueDateTime;
         }
 
         public void SetValues(byte[] channelInArray, DateTime valuePCTime, bool aAlarm1, bool aAlarm2)
