@@ -214,10 +214,10 @@ namespace Melvitia.CommService.Common
 		{
 			if (this.channel != null)
 			{
-				if (((System.ServiceModel.ICommunicationObject)((object)this.channel)).State == System.ServiceModel.CommunicationState.Faulted)
-					((System.ServiceModel.ICommunicationObject)((object)this.channel)).Abort();
+				if (((System.ServiceModel.ICommunicationObject)this.channel).State == System.ServiceModel.CommunicationState.Faulted)
+					((System.ServiceModel.ICommunicationObject)this.channel).Abort();
 				else
-					((System.ServiceModel.ICommunicationObject)((object)this.channel)).Close();
+					((System.ServiceModel.ICommunicationObject)this.channel).Close();
 			}
 		}
 
@@ -225,7 +225,7 @@ namespace Melvitia.CommService.Common
 		{
 			lock (this.sync)
 			{
-				if (this.channel != null && ((System.ServiceModel.ICommunicationObject)((object)this.channel)).State != System.ServiceModel.CommunicationState.Faulted)
+				if (this.channel != null && ((System.ServiceModel.ICommunicationObject)this.channel).State != System.ServiceModel.CommunicationState.Faulted)
 					return;
 
 				this.CloseChannel();

@@ -9,7 +9,7 @@ namespace Melvitia.CommService.Common.OperationThreads.LoraSensor
     [DataContract]
     public class WriteEEPROMDigiSondRequestData : LoraSensorServiceWriteRequestData
     {
-        public WriteEEPROMDigiSondRequestData(byte addressPart, byte[] aData) : base(2348810240 + addressPart, aData)
+        public WriteEEPROMDigiSondRequestData(byte addressPart, byte[] aData) : base(0x8C000000u + addressPart, aData)
         {
         }
 

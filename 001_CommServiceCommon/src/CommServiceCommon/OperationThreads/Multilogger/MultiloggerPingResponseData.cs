@@ -24,7 +24,7 @@ namespace Melvitia.CommService.Common.OperationThreads.Multilogger
             this.data = data;
             this.Scom = data[0];
             this.Kind = data[1];
-            this.SerialNumber = (int)Numerics.BcdSnToInt(data, 2);
+            this.SerialNumber = Numerics.BcdSnToInt(data, 2);
             this.DeviceDescription = Encoding.Default.GetString(data, 6, 32).TrimEnd('\0', 'ÿ').TrimEnd();
 
             this.NB = new byte[8];

@@ -52,7 +52,7 @@ namespace Melvitia.CommService.Common.OperationThreads.SgxSensor
             CntIn = BitConverter.ToUInt16(data, 8);
             CntErr = BitConverter.ToUInt16(data, 10);
 
-            SetChannelValues((data.Skip(14).Take(16).ToArray()), (UInt16)Alarm, valuePCTime);
+            SetChannelValues(data.Skip(14).Take(16).ToArray(), Alarm, valuePCTime);
         }
 
         public void SetChannelValues(byte[] valuesInArray, UInt16 alarm, DateTime valuePCTime)
@@ -71,7 +71,7 @@ namespace Melvitia.CommService.Common.OperationThreads.SgxSensor
                 ChannelCurrentMeasuredDataDecoded ch = GetChannelByNumber(i);
                 if (ch != null && ch is SgxSensorChannelCurrentMeassuredDataDecoded)
                     (ch as SgxSensorChannelCurrentMeassuredDataDecoded).SetValues(
-                        (valuesInArray.Skip(SGX_SENSOR_MAX_CHANNELS*(i - 1)).Take(4)).ToArray(), valuePCTime, channelAlarmA, channelAlarmB);
+                        valuesInArray.Skip(SGX_SENSOR_MAX_CHANNELS*(i - 1)).Take(4).ToArray(), valuePCTime, channelAlarmA, channelAlarmB);
             }
         }
     }

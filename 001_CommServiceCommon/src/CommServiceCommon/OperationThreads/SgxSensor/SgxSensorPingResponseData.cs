@@ -73,7 +73,7 @@ namespace Melvitia.CommService.Common.OperationThreads.SgxSensor
                 throw new ArgumentOutOfRangeException();
 
             this.Scom = data[0];
-            this.Kind = (UInt16)data[1];
+            this.Kind = data[1];
             this.SerialNumber = Numerics.BcdSnToInt(data, 2);
             this.NB = new byte[8];
             Array.Copy(data, 6, this.NB, 0, 8);

@@ -7,7 +7,7 @@ namespace Melvitia.CommService.Common.OperationThreads.SgxSensor
     public class WriteEEPROMDigiSondRequestData : SgxSensorServiceWriteRequestData
     {
         public WriteEEPROMDigiSondRequestData(byte addressPart, byte[] aData)
-            : base(0x8C000000u + (UInt32)addressPart, aData)
+            : base(0x8C000000u + addressPart, aData)
         { }
 
         public override void Verify()

@@ -19,7 +19,7 @@ namespace Melvitia.CommService.Common.OperationThreads.ULogger
 	        string recordNote
             )
         {
-            byte[] recInfo = MSXEntriesFactory.GetRawDataForRecInfoBlock((new FirmwareMelvitiaType(responseData.ReadConfData.FwVerArr)), downloadTime, programID, recordNote);
+            byte[] recInfo = MSXEntriesFactory.GetRawDataForRecInfoBlock(new FirmwareMelvitiaType(responseData.ReadConfData.FwVerArr), downloadTime, programID, recordNote);
             var retVal = MSXEntriesFactory.CreateNewMSXEntries(DevType.LD, path, serialNumber, downloadTime, pcInfoData, responseData.ReadConfData.ConfData, responseData.ReadConfData.DeviceInfoData,
                                                 responseData.Data, recInfo, responseData.RamUcData, responseData.OperatingLogData);
 
@@ -34,7 +34,7 @@ namespace Melvitia.CommService.Common.OperationThreads.ULogger
             string recordNote
             )
         {
-            byte[] recInfo = MSXEntriesFactory.GetRawDataForRecInfoBlock((new FirmwareMelvitiaType(responseData.ReadConfData.FwVerArr)), DateTime.Now, programID, recordNote);
+            byte[] recInfo = MSXEntriesFactory.GetRawDataForRecInfoBlock(new FirmwareMelvitiaType(responseData.ReadConfData.FwVerArr), DateTime.Now, programID, recordNote);
             var retVal = MSXEntriesFactory.CreateNewMSXEntries(DevType.LD, fileName, pcInfoData, responseData.ReadConfData.ConfData, responseData.ReadConfData.DeviceInfoData,
                                                 responseData.Data, recInfo, responseData.RamUcData, responseData.OperatingLogData);
 

@@ -28,7 +28,7 @@ namespace Melvitia.CommService.Common.OperationThreads.ULogger
             }
             for (int i = 1; i <= ULOGGER_MAX_CHANNELS; i++)
             {
-                int chNum = (int)i - 1;
+                int chNum = i - 1;
                 bool alarm1 = ((uloggerCurrentMeasuredData.Alarm1 & (1 << i - 1)) != 0);
                 bool alarm2 = ((uloggerCurrentMeasuredData.Alarm2 & (1 << i - 1)) != 0);
                 ChannelCurrentMeasuredDataDecoded channel = GetChannelByNumber(i);

@@ -20,7 +20,7 @@ namespace Melvitia.CommService.Common.OperationThreads.ULogger
         [DataMember]
         public ULoggerReadFromRtcResponseData ReadFromRtcResponseData { get; set; }
 
-        public IRtcBasic RtcBasic { get { return ReadFromRtcResponseData as IRtcBasic; } }
+        public IRtcBasic RtcBasic { get { return ReadFromRtcResponseData; } }
 
         [DataMember]
         public byte[] DeviceInfoData { get; private set; }

@@ -7,7 +7,7 @@ namespace Melvitia.CommService.Common.OperationThreads.ULogger
     public class WriteEEPROMDigiSondRequestData : ULoggerServiceWriteRequestData
     {
         public WriteEEPROMDigiSondRequestData(byte addressPart, byte[] aData)
-            : base(0x8C000000u + (UInt32)addressPart, aData)
+            : base(0x8C000000u + addressPart, aData)
         { }
 
         public override void Verify()

@@ -63,17 +63,17 @@ namespace Melvitia.CommService.Common.OperationThreads.WebSensor2
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine(StringHelper.DbgFmtEx((object)Scom, nameof(Scom)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)Kind, nameof(Kind)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)SerialNumber, nameof(SerialNumber)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)DeviceDescription, nameof(DeviceDescription)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)NB, nameof(NB)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)FW, nameof(FW)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)SwApi, nameof(SwApi)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)HwId, nameof(HwId)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)CustID, nameof(CustID)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)NConf, nameof(NConf)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)SetupAct, nameof(SetupAct)));
+            sb.AppendLine(StringHelper.DbgFmtEx(Scom, nameof(Scom)));
+            sb.AppendLine(StringHelper.DbgFmtEx(Kind, nameof(Kind)));
+            sb.AppendLine(StringHelper.DbgFmtEx(SerialNumber, nameof(SerialNumber)));
+            sb.AppendLine(StringHelper.DbgFmtEx(DeviceDescription, nameof(DeviceDescription)));
+            sb.AppendLine(StringHelper.DbgFmtEx(NB, nameof(NB)));
+            sb.AppendLine(StringHelper.DbgFmtEx(FW, nameof(FW)));
+            sb.AppendLine(StringHelper.DbgFmtEx(SwApi, nameof(SwApi)));
+            sb.AppendLine(StringHelper.DbgFmtEx(HwId, nameof(HwId)));
+            sb.AppendLine(StringHelper.DbgFmtEx(CustID, nameof(CustID)));
+            sb.AppendLine(StringHelper.DbgFmtEx(NConf, nameof(NConf)));
+            sb.AppendLine(StringHelper.DbgFmtEx(SetupAct, nameof(SetupAct)));
             return sb.ToString();
         }
     }

@@ -57,16 +57,16 @@ namespace Melvitia.CommService.Common.OperationThreads.WebSensor2
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine(StringHelper.DbgFmtEx((object)ChStat, nameof(ChStat)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)ChDyn, nameof(ChDyn)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)ProbeSn, nameof(ProbeSn)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)ProbeSnAsInt, nameof(ProbeSnAsInt)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)ProbeRom, nameof(ProbeRom)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)ChName, nameof(ChName)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)ChUnit, nameof(ChUnit)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)ChDecP, nameof(ChDecP)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)ChBinaryINHAct, nameof(ChBinaryINHAct)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)ChBinaryINLAct, nameof(ChBinaryINLAct)));
+            sb.AppendLine(StringHelper.DbgFmtEx(ChStat, nameof(ChStat)));
+            sb.AppendLine(StringHelper.DbgFmtEx(ChDyn, nameof(ChDyn)));
+            sb.AppendLine(StringHelper.DbgFmtEx(ProbeSn, nameof(ProbeSn)));
+            sb.AppendLine(StringHelper.DbgFmtEx(ProbeSnAsInt, nameof(ProbeSnAsInt)));
+            sb.AppendLine(StringHelper.DbgFmtEx(ProbeRom, nameof(ProbeRom)));
+            sb.AppendLine(StringHelper.DbgFmtEx(ChName, nameof(ChName)));
+            sb.AppendLine(StringHelper.DbgFmtEx(ChUnit, nameof(ChUnit)));
+            sb.AppendLine(StringHelper.DbgFmtEx(ChDecP, nameof(ChDecP)));
+            sb.AppendLine(StringHelper.DbgFmtEx(ChBinaryINHAct, nameof(ChBinaryINHAct)));
+            sb.AppendLine(StringHelper.DbgFmtEx(ChBinaryINLAct, nameof(ChBinaryINLAct)));
             return sb.ToString();
         }
 

@@ -96,30 +96,30 @@ namespace Melvitia.CommService.Common.OperationThreads.WebSensor2
         public override string ToString()
         {
             StringBuilder sb = new StringBuilder();
-            sb.AppendLine(StringHelper.DbgFmtEx((object)IsBasicVariant, nameof(IsBasicVariant)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)SerialNumber, nameof(SerialNumber)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)NConf, nameof(NConf)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)SetupAct, nameof(SetupAct)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)AState, nameof(AState)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)Alarm1, nameof(Alarm1)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)Alarm2, nameof(Alarm2)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)TimeZone, nameof(TimeZone)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)TimeRez, nameof(TimeRez)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)ATime, nameof(ATime)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)Aux0, nameof(Aux0)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)Aux1, nameof(Aux1)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)MemOccP, nameof(MemOccP)));
-            sb.AppendLine(StringHelper.DbgFmtEx((object)Rez, nameof(Rez)));
+            sb.AppendLine(StringHelper.DbgFmtEx(IsBasicVariant, nameof(IsBasicVariant)));
+            sb.AppendLine(StringHelper.DbgFmtEx(SerialNumber, nameof(SerialNumber)));
+            sb.AppendLine(StringHelper.DbgFmtEx(NConf, nameof(NConf)));
+            sb.AppendLine(StringHelper.DbgFmtEx(SetupAct, nameof(SetupAct)));
+            sb.AppendLine(StringHelper.DbgFmtEx(AState, nameof(AState)));
+            sb.AppendLine(StringHelper.DbgFmtEx(Alarm1, nameof(Alarm1)));
+            sb.AppendLine(StringHelper.DbgFmtEx(Alarm2, nameof(Alarm2)));
+            sb.AppendLine(StringHelper.DbgFmtEx(TimeZone, nameof(TimeZone)));
+            sb.AppendLine(StringHelper.DbgFmtEx(TimeRez, nameof(TimeRez)));
+            sb.AppendLine(StringHelper.DbgFmtEx(ATime, nameof(ATime)));
+            sb.AppendLine(StringHelper.DbgFmtEx(Aux0, nameof(Aux0)));
+            sb.AppendLine(StringHelper.DbgFmtEx(Aux1, nameof(Aux1)));
+            sb.AppendLine(StringHelper.DbgFmtEx(MemOccP, nameof(MemOccP)));
+            sb.AppendLine(StringHelper.DbgFmtEx(Rez, nameof(Rez)));
             for (int i = 0; i < 8; i++)
             {
-                sb.AppendLine($"ch{(i + 1)}: {StringHelper.DbgFmtEx((object)Values[i], "Values[i]")}");
-                sb.AppendLine($"ch{(i + 1)}: {StringHelper.DbgFmtEx((object)MinValues[i], "MinValues[i]")}");
-                sb.AppendLine($"ch{(i + 1)}: {StringHelper.DbgFmtEx((object)MaxValues[i], "MaxValues[i]")}");
+                sb.AppendLine($"ch{(i + 1)}: {StringHelper.DbgFmtEx(Values[i], "Values[i]")}");
+                sb.AppendLine($"ch{(i + 1)}: {StringHelper.DbgFmtEx(MinValues[i], "MinValues[i]")}");
+                sb.AppendLine($"ch{(i + 1)}: {StringHelper.DbgFmtEx(MaxValues[i], "MaxValues[i]")}");
                 if (!IsBasicVariant)
                 {
-                    sb.AppendLine($"ch{(i + 1)}: {StringHelper.DbgFmtEx((object)ClrTimes[i], "ClrTimes[i]")}");
-                    sb.AppendLine($"ch{(i + 1)}: {StringHelper.DbgFmtEx((object)MinTimes[i], "MinTimes[i]")}");
-                    sb.AppendLine($"ch{(i + 1)}: {StringHelper.DbgFmtEx((object)MaxTimes[i], "MaxTimes[i]")}");
+                    sb.AppendLine($"ch{(i + 1)}: {StringHelper.DbgFmtEx(ClrTimes[i], "ClrTimes[i]")}");
+                    sb.AppendLine($"ch{(i + 1)}: {StringHelper.DbgFmtEx(MinTimes[i], "MinTimes[i]")}");
+                    sb.AppendLine($"ch{(i + 1)}: {StringHelper.DbgFmtEx(MaxTimes[i], "MaxTimes[i]")}");
                 }
             }
             return sb.ToString();

@@ -39,9 +39,9 @@ namespace Melvitia.CommService.Common.OperationThreads.WebSensor2
             {
                 // Device DateTime
                 LowVoltageDetect = (data[2] & 0b10000000) != 0;
-                int year = (int)(data[8].BcdToInt());
+                int year = data[8].BcdToInt();
                 year = year > 70 ? (1900 + year) : (2000 + year);
-                DtDevice = new DateTime(year, (int)data[7].BcdToInt(), (int)data[5].BcdToInt(), (int)data[4].BcdToInt(), (int)data[3].BcdToInt(), (int)((byte)(data[2] & 0x7F)).BcdToInt());
+                DtDevice = new DateTime(year, data[7].BcdToInt(), data[5].BcdToInt(), data[4].BcdToInt(), data[3].BcdToInt(), ((byte)(data[2] & 0x7F)).BcdToInt());
                 DtCommService = DateTime.Now;
                 ValidDtDevice = true;
             }
