@@ -99,12 +99,11 @@ namespace Melvitia.DataLinkCommon
             {
                 string dbVer;
                 string dbDiag = GetDiagHtmlDBDiagnostics(out dbVer);
-                string s = 
+                return
                     GetDiagHtmlMainInfo(dbVer) + CRLF +
                     GetDiagHtmlTSensorExapmles() + CRLF +
                     dbDiag + CRLF +
                     GetDiagHtmlStatistics() + CRLF;
-                return s;
             }
             catch (Exception ex)
             {

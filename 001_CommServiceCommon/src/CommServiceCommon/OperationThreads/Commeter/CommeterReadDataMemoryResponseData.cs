@@ -53,7 +53,7 @@ namespace Melvitia.CommService.Common.OperationThreads.Commeter
                 recordNote
             );
 
-            var msxEntries = MSXEntriesFactory.CreateNewMSXEntries(DevType.Commeter,
+            return MSXEntriesFactory.CreateNewMSXEntries(DevType.Commeter,
                 path,
                 serialNumber,
                 dateTime,
@@ -64,8 +64,6 @@ namespace Melvitia.CommService.Common.OperationThreads.Commeter
                 recInfoData,
                 null,
                 null);//here are missing events
-
-            return msxEntries;
         }
 
         public static MSXEntries DataMemoryToMsxEntries(CommeterReadDataMemoryResponseData responseData, string fileName,
@@ -79,7 +77,7 @@ namespace Melvitia.CommService.Common.OperationThreads.Commeter
                 programID,
                 recordNote);
 
-            var msxEntries = MSXEntriesFactory.CreateNewMSXEntries(DevType.Commeter,
+            return MSXEntriesFactory.CreateNewMSXEntries(DevType.Commeter,
                 fileName,
                 pcInfoData,
                 responseData.ReadConfData.ConfData,
@@ -88,7 +86,6 @@ namespace Melvitia.CommService.Common.OperationThreads.Commeter
                 recInfoData,
                 null,
                 null);//here are missing events
-            return msxEntries;
         }
     }
 }

@@ -52,8 +52,7 @@ namespace Melvitia.CommService.Common.OperationThreads.RSLogger
         {
             get
             {
-                byte[] fwVer = new byte[] { (byte)(FwVer >> 8), (byte)(FwVer) };
-                return fwVer;
+                return new byte[] { (byte)(FwVer >> 8), (byte)FwVer };
             }
         }
 

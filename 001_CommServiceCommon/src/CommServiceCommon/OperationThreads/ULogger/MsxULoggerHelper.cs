@@ -20,10 +20,8 @@ namespace Melvitia.CommService.Common.OperationThreads.ULogger
             )
         {
             byte[] recInfo = MSXEntriesFactory.GetRawDataForRecInfoBlock(new FirmwareMelvitiaType(responseData.ReadConfData.FwVerArr), downloadTime, programID, recordNote);
-            var retVal = MSXEntriesFactory.CreateNewMSXEntries(DevType.LD, path, serialNumber, downloadTime, pcInfoData, responseData.ReadConfData.ConfData, responseData.ReadConfData.DeviceInfoData,
+            return MSXEntriesFactory.CreateNewMSXEntries(DevType.LD, path, serialNumber, downloadTime, pcInfoData, responseData.ReadConfData.ConfData, responseData.ReadConfData.DeviceInfoData,
                                                 responseData.Data, recInfo, responseData.RamUcData, responseData.OperatingLogData);
-
-            return retVal;
         }
 
         public static MSXEntries DataMemoryToMsxEntries(
@@ -35,10 +33,8 @@ namespace Melvitia.CommService.Common.OperationThreads.ULogger
             )
         {
             byte[] recInfo = MSXEntriesFactory.GetRawDataForRecInfoBlock(new FirmwareMelvitiaType(responseData.ReadConfData.FwVerArr), DateTime.Now, programID, recordNote);
-            var retVal = MSXEntriesFactory.CreateNewMSXEntries(DevType.LD, fileName, pcInfoData, responseData.ReadConfData.ConfData, responseData.ReadConfData.DeviceInfoData,
+            return MSXEntriesFactory.CreateNewMSXEntries(DevType.LD, fileName, pcInfoData, responseData.ReadConfData.ConfData, responseData.ReadConfData.DeviceInfoData,
                                                 responseData.Data, recInfo, responseData.RamUcData, responseData.OperatingLogData);
-
-            return retVal;
         }
     }
 }

@@ -63,8 +63,7 @@ namespace Melvitia.CommService.Common.OperationThreads.ULogger
         {
             get
             {
-                ushort aState = OndraProtoAStateHelper.ByteArrayToAState(Data, 6);
-                return aState;
+                return OndraProtoAStateHelper.ByteArrayToAState(Data, 6);
             }
         }
 

@@ -21,7 +21,7 @@ namespace Melvitia.CommService.Common.OperationThreads.WebSensor2
 
             if (data.Length != 134)
             {
-                throw new ArgumentOutOfRangeException(nameof(data), $"Invalid data length. Expected {134}, got {data.Length}.");
+                throw new ArgumentOutOfRangeException(nameof(data), $"Invalid data length. Expected 134, got {data.Length}.");
             }
 
             Data = data;
