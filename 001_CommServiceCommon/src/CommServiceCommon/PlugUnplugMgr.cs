@@ -44,10 +44,10 @@ namespace Melvitia.CommService.Common
 
 		#region Ctor
 
-		public DetectorServiceAccessibilityStateChangedEventArgs(bool isAccessible, string InAccessibleExceptionMessage)
+		public DetectorServiceAccessibilityStateChangedEventArgs(bool isAccessible, string inAccessibleExceptionMessage)
 		{
 			this.IsAccessible = isAccessible;
-			this.InAccessibleExceptionMessage = InAccessibleExceptionMessage;
+			this.InAccessibleExceptionMessage = inAccessibleExceptionMessage;
 		}
 
 		#endregion Ctor

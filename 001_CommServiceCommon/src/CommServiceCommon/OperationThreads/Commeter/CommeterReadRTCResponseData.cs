@@ -62,9 +62,9 @@ namespace Melvitia.CommService.Common.OperationThreads.Commeter
                 int month = (10 * data[10]) + data[9];
                 int day = (10 * data[8]) + data[7];
                 int hour = (10 * (data[5] & 0x07)) + data[4];
-                int sec = (10 * data[3]) + Numerics.BcdToInt(data[2]);
-                int min = (10 * data[1]) + Numerics.BcdToInt(data[0]);
-                this.DtDevice = new DateTime(year, month, day, hour, sec, min);
+                int min = (10 * data[3]) + Numerics.BcdToInt(data[2]);
+                int sec = (10 * data[1]) + Numerics.BcdToInt(data[0]);
+                this.DtDevice = new DateTime(year, month, day, hour, min, sec);
 
                 this.DtCommService = DateTime.Now;
 

@@ -18,9 +18,9 @@ namespace Melvitia.CommService.Common.OperationThreads.WebSensor2
             }
         }
 
-        public WebSensor2CurMeasDecoded(WebSensor2ReadCurrentMeasuredDataResponseData uloggerCurrentMeasuredData, DateTime valuePCTime) : this()
+        public WebSensor2CurMeasDecoded(WebSensor2ReadCurrentMeasuredDataResponseData webSensor2CurrentMeasuredData, DateTime valuePCTime) : this()
         {
-            ComputeValues(uloggerCurrentMeasuredData, valuePCTime);
+            ComputeValues(webSensor2CurrentMeasuredData, valuePCTime);
         }
 
         public void ComputeValues(WebSensor2ReadCurrentMeasuredDataResponseData respDt, DateTime valuePCTime)
