@@ -74,7 +74,7 @@ namespace Melvitia.CommService.Common.OperationThreads.LoraSensor
             CntIn = BitConverter.ToUInt16(data, 8);
             CntErr = BitConverter.ToUInt16(data, 10);
 
-            SetChannelValues(data.Skip(14).Take(4 * 4).ToArray(), Alarm, valuePCTime);
+            SetChannelValues(data.Skip(14).Take(LORA_SENSOR_MAX_CHANNELS * 4).ToArray(), Alarm, valuePCTime);
         }
 
         public void SetChannelValues(byte[] valuesInArray, ushort alarm, DateTime valuePCTime)

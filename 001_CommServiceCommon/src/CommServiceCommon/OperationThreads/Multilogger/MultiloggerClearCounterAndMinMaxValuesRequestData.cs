@@ -35,7 +35,7 @@ namespace Melvitia.CommService.Common.OperationThreads.Multilogger
                 {
                     throw new ArgumentNullException("ClearMinMaxChannelsMask");
                 }
-                if (ClearMinMaxChannelsMask.Length != 16)
+                if (ClearMinMaxChannelsMask.Length != MultiloggerCurrentMeassuredDataDecoded.MULTILOGGER_MAX_CHANNELS)
                 {
                     throw new ArgumentOutOfRangeException("ClearMinMaxChannelsMask.Length");
                 }
