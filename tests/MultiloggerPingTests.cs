@@ -69,6 +69,8 @@ namespace Melvitia.Tests
             Assert.True(ch1.Alarm1 && !ch1.Alarm2 && ch1.Actual.IsValid);
             Assert.False(decoded.GetChannelByNumber(2).IsAlarm);
             Assert.False(decoded.ValueTS.IsValid);
+            decoded.SetChannelValues(new byte[192], time, 0, 0x8000, pcTime);
+            Assert.True(!ch16.Alarm1 && ch16.Alarm2 && !ch1.IsAlarm);
             Assert.Throws<ArgumentOutOfRangeException>(() => new MultiloggerCurrentMeassuredDataDecoded(new byte[212], pcTime));
         }
 

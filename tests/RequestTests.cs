@@ -57,6 +57,10 @@ namespace Melvitia.Tests
             Assert.Throws<ArgumentOutOfRangeException>(() => new LoraSensorWriteConfRequestData { ConfData = new byte[256] }.Verify());
             Assert.Throws<ArgumentOutOfRangeException>(() => new MultiloggerReadConfRequestData { PagesMask = new BitArray(128) });
             Assert.Throws<ArgumentNullException>(() => new MultiloggerKeepEditConfFromPcModeRequestData().Verify());
+            foreach (OpRequestData withoutData in new OpRequestData[] { new MultiloggerReadConfRequestData(), new MultiloggerWriteConfRequestData { ConfData = new byte[65536] },
+                    new MultiloggerWriteConfRequestData(), new ULoggerWriteConfRequestData(), new WebSensor2WriteConfRequestData(), new RSLoggerWriteConfRequestData(),
+                    new CommeterWriteConfRequestData(), new SgxSensorWriteConfRequestData(), new LoraSensorWriteConfRequestData() })
+                Assert.Throws<ArgumentOutOfRangeException>(() => withoutData.Verify());
         }
 
         [Fact]
@@ -71,6 +75,7 @@ namespace Melvitia.Tests
 
             Assert.Throws<ArgumentOutOfRangeException>(() => new RSLoggerWriteRTCRequestData { StartDelayDayOfMonth = 32 }.Verify());
             Assert.Throws<ArgumentOutOfRangeException>(() => new RSLoggerWriteRTCRequestData { StartDelayMinute = 60 }.Verify());
+            Assert.Throws<ArgumentOutOfRangeException>(() => new RSLoggerWriteRTCRequestData { StartDelayHour = 24 }.Verify());
             Assert.Throws<ArgumentOutOfRangeException>(() => new MultiloggerDeactAlarmsRequestData { Pin = 10000 }.Verify());
             Assert.Throws<ArgumentOutOfRangeException>(() => new ULoggerDeactAlarmsRequestData { Pin = 10000 }.Verify());
         }

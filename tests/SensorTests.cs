@@ -15,6 +15,8 @@ namespace Melvitia.Tests
             var full = new LoraSensorPingResponseData(frame);
             Assert.Equal(77, full.SerialNumber);
             Assert.Equal(new byte[] { 1, 2, 3, 4, 5 }, new[] { full.HwId, full.SwApi, full.NConf, full.BattP, full.CustId });
+            Assert.Contains("HwId: 0x01", full.ToString());
+            Assert.Contains("HwId: 0x01", new SgxSensorPingResponseData(frame).ToString());
 
             var noHwId = new LoraSensorPingResponseData(frame.With(0x10, 3, 4, 5, 2).Prefix(0x14));
             Assert.Equal(new byte[] { 0, 2, 3, 4, 5 }, new[] { noHwId.HwId, noHwId.SwApi, noHwId.NConf, noHwId.BattP, noHwId.CustId });
@@ -63,6 +65,8 @@ namespace Melvitia.Tests
             Assert.Equal(pcTime, ch3.ValueTime);
             Assert.True(ch3.Alarm2 && !ch3.Alarm1);
             Assert.True(((SgxSensorChannelCurrentMeassuredDataDecoded)decoded.GetChannelByNumber(1)).Alarm1);
+            decoded.SetChannelValues(new byte[16], 0x04, pcTime);
+            Assert.True(ch3.Alarm1 && !ch3.Alarm2);
 
             var deviceTime = pcTime.AddMinutes(-3);
             var channel = new SgxSensorChannelCurrentMeassuredDataDecoded(2, Frames.Float(1.5f), deviceTime, pcTime, false, true);
@@ -81,6 +85,8 @@ namespace Melvitia.Tests
             Assert.Equal(4.5f, decoded.GetChannelByNumber(4).Actual.Value);
             Assert.True(decoded.GetChannelByNumber(3).IsAlarm);
             Assert.False(decoded.GetChannelByNumber(2).IsAlarm);
+            decoded.SetChannelValues(new byte[16], 0x02, pcTime);
+            Assert.True(decoded.GetChannelByNumber(2).IsAlarm && !decoded.GetChannelByNumber(3).IsAlarm);
 
             var deviceTime = pcTime.AddMinutes(-3);
             var channel = new LoraSensorChannelCurrentMeassuredDataDecoded(2, Frames.Float(1.5f), deviceTime, pcTime, false, true);

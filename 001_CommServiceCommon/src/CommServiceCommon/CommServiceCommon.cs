@@ -217,7 +217,16 @@ namespace Melvitia.CommService.Common
 				if (((System.ServiceModel.ICommunicationObject)this.channel).State == System.ServiceModel.CommunicationState.Faulted)
 					((System.ServiceModel.ICommunicationObject)this.channel).Abort();
 				else
-					((System.ServiceModel.ICommunicationObject)this.channel).Close();
+				{
+					try
+					{
+						((System.ServiceModel.ICommunicationObject)this.channel).Close();
+					}
+					catch (Exception ex) when (ex is System.ServiceModel.CommunicationException || ex is TimeoutException)
+					{
+						((System.ServiceModel.ICommunicationObject)this.channel).Abort();
+					}
+				}
 			}
 		}
 

@@ -52,7 +52,7 @@ namespace Melvitia.CommService.Common.OperationThreads.Commeter
         {
             base.Verify();
 
-            if (this.ConfData.Length != 256)
+            if (this.ConfData == null || this.ConfData.Length != 256)
             {
                 throw new ArgumentOutOfRangeException("Invalid length of Data property");
             }

@@ -91,8 +91,8 @@ namespace Melvitia.CommService.Common.OperationThreads.LoraSensor
 
             for (var i = 1; i <= LORA_SENSOR_MAX_CHANNELS; i++)
             {
-                var alarm1 = (Alarm & (1 << (i - 1))) != 0;
-                var alarm2 = (Alarm & (1 << (i + 4 - 1))) != 0;
+                var alarm1 = (alarm & (1 << (i - 1))) != 0;
+                var alarm2 = (alarm & (1 << (i + 4 - 1))) != 0;
 
                 var channel = this.GetChannelByNumber(i);
 

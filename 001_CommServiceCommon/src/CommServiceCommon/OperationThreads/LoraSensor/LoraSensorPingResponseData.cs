@@ -104,7 +104,7 @@ namespace Melvitia.CommService.Common.OperationThreads.LoraSensor
                 .AppendLine(string.Format("NB: {0}", StringHelper.DataToNiceString(NB)))
                 .AppendLine(string.Format("FW: {0}.{1}.{2}", FW[0] / 16, FW[0] % 16, FW[1]))
                 .AppendLine(string.Format("NConf: 0x{0}", NConf.ToString("X2")))
-                .AppendLine(string.Format("Kind: 0x{0}", Kind.ToString("X2")))
+                .AppendLine(string.Format("HwId: 0x{0}", HwId.ToString("X2")))
                 .AppendLine(string.Format("BattP: {0}", BattP))
                 .AppendLine(string.Format("CustId: {0}", CustId))
                 .AppendLine(string.Format("SwApi: {0}", SwApi))

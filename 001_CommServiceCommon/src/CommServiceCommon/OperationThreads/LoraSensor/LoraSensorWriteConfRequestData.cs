@@ -19,7 +19,7 @@ namespace Melvitia.CommService.Common.OperationThreads.LoraSensor
         {
             base.Verify();
 
-            if (ConfData.Length != 512)
+            if (ConfData == null || ConfData.Length != 512)
             {
                 throw new ArgumentOutOfRangeException("Invalid length of Data property");
             }

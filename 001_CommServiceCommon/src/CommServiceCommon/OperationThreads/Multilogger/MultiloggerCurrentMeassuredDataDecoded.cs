@@ -79,8 +79,8 @@ namespace Melvitia.CommService.Common.OperationThreads.Multilogger
 
             for (int channelNumber = 1; channelNumber <= MULTILOGGER_MAX_CHANNELS; channelNumber++)
             {
-                bool channelAlarm1 = (Alarm1 & (1 << (channelNumber - 1))) != 0;
-                bool channelAlarm2 = (Alarm2 & (1 << (channelNumber - 1))) != 0;
+                bool channelAlarm1 = (alarm1 & (1 << (channelNumber - 1))) != 0;
+                bool channelAlarm2 = (alarm2 & (1 << (channelNumber - 1))) != 0;
 
                 ChannelCurrentMeasuredDataDecoded channel = GetChannelByNumber(channelNumber);
                 if (channel == null || !(channel is MultiloggerChannelCurrentMeassuredDataDecoded))

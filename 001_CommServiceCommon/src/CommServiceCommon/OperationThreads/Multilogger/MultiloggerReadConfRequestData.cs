@@ -34,7 +34,7 @@ namespace Melvitia.CommService.Common.OperationThreads.Multilogger
         {
             base.Verify();
 
-            if (pagesMask.Length != 256)
+            if (pagesMask == null || pagesMask.Length != 256)
             {
                 throw new ArgumentOutOfRangeException("Invalid length of PagesMask");
             }

@@ -41,10 +41,10 @@ namespace Melvitia.CommService.Common.OperationThreads.Multilogger
         {
             base.Verify();
 
-            if (ConfData.Length != 65536)
+            if (ConfData == null || ConfData.Length != 65536)
                 throw new ArgumentOutOfRangeException("Invalid length of FlashData.");
 
-            if (PagesMask.Length != 256)
+            if (PagesMask == null || PagesMask.Length != 256)
                 throw new ArgumentOutOfRangeException("Invalid length of PagesMask");
 
             if (WriteToRTCRequested && WriteToRtcData == null)

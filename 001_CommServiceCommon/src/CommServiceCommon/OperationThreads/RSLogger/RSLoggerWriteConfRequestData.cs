@@ -33,7 +33,7 @@ namespace Melvitia.CommService.Common.OperationThreads.RSLogger
         {
             base.Verify();
 
-            if (this.ConfData.Length != 512)
+            if (this.ConfData == null || this.ConfData.Length != 512)
             {
                 throw new ArgumentOutOfRangeException("Invalid length of Data property");
             }

@@ -57,7 +57,7 @@ namespace Melvitia.CommService.Common.OperationThreads.RSLogger
             {
                 throw new System.ArgumentOutOfRangeException("StartDelayDayOfMonth");
             }
-            if (StartDelayHour > 59)
+            if (StartDelayHour > 23)
             {
                 throw new System.ArgumentOutOfRangeException("StartDelayHour");
             }

@@ -66,8 +66,8 @@ namespace Melvitia.CommService.Common.OperationThreads.SgxSensor
 
             for (int i = 1; i <= SGX_SENSOR_MAX_CHANNELS; i++)
             {
-                bool channelAlarmA = ((this.Alarm & (1 << (i - 1))) != 0);
-                bool channelAlarmB = ((this.Alarm & (1 << ((i + 4) - 1))) != 0);
+                bool channelAlarmA = ((alarm & (1 << (i - 1))) != 0);
+                bool channelAlarmB = ((alarm & (1 << ((i + 4) - 1))) != 0);
                 ChannelCurrentMeasuredDataDecoded ch = GetChannelByNumber(i);
                 if (ch != null && ch is SgxSensorChannelCurrentMeassuredDataDecoded)
                     (ch as SgxSensorChannelCurrentMeassuredDataDecoded).SetValues(

@@ -13,7 +13,7 @@ namespace Melvitia.CommService.Common.OperationThreads.SgxSensor
         {
             base.Verify();
 
-            if (ConfData.Length != 0x200)
+            if (ConfData == null || ConfData.Length != 0x200)
                 throw new ArgumentOutOfRangeException("Invalid length of Data property");
         }
     }

@@ -44,7 +44,7 @@ namespace Melvitia.CommService.Common.OperationThreads.ULogger
         {
             base.Verify();
 
-            if (ConfData.Length != 0x10200)
+            if (ConfData == null || ConfData.Length != 0x10200)
                 throw new ArgumentOutOfRangeException("Invalid length of ConfData.");
 
             if (WriteToRTCRequested && WriteToRtcData == null)

@@ -33,7 +33,7 @@ namespace Melvitia.CommService.Common.OperationThreads.WebSensor2
         {
             base.Verify();
 
-            if (ConfData.Length != 7936)
+            if (ConfData == null || ConfData.Length != 7936)
             {
                 throw new ArgumentOutOfRangeException("Invalid length of ConfData.");
             }
