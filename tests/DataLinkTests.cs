@@ -71,6 +71,7 @@ namespace Melvitia.Tests
             WriteConf("", "ORACLE");
             var ex = Assert.Throws<Exception>(() => DataLinkConfig.Instance.ReadConfFromRegistry());
             Assert.StartsWith("Can not get DataLink Service configuration", ex.Message);
+            Assert.Contains(((AggregateException)ex.InnerException).InnerExceptions, error => error.Message == "DataLink suppports MSSQL only.");
 
             WriteConf("", "MSSQL");
             Registry.LocalMachine.OpenSubKey(@"SOFTWARE\MelvitiaLoggers\DataLinkSvc\DbConnPars", true).DeleteValue("Server");
@@ -110,6 +111,7 @@ namespace Melvitia.Tests
                     Assert.Contains("<title>DatLink - Diagnostic</title>", page);
                     Assert.Contains("Supported database versions:</span> <span class=\"val\">12.0, 13.0, 14.0", page);
                     Assert.Contains("Server is unreachable.", page);
+                    Assert.Matches(@"<li class=""passed"">[\d.]+:10100</li>|No enabled network interface found", page);
                     var startAt = Regex.Match(page, "Last service start at:</span> <span class=\"val\">(.*?)</span>");
                     Assert.InRange(DateTime.Parse(startAt.Groups[1].Value), started, DateTime.Now);
                 }
@@ -118,6 +120,13 @@ namespace Melvitia.Tests
                     example.Kill();
                 }
             }
+
+            string failingUrl = "http://127.0.0.1:" + FreePort() + "/";
+            var failing = new WebServer(request => throw new InvalidOperationException(), failingUrl);
+            failing.Run();
+            var failed = Assert.Throws<WebException>(() => new WebClient().DownloadString(failingUrl));
+            Assert.Equal(HttpStatusCode.InternalServerError, ((HttpWebResponse)failed.Response).StatusCode);
+            failing.Stop();
         }
     }
 

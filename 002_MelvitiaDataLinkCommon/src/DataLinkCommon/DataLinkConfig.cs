@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.IO;
 using Melvitia.MelvitiaDatabase;
 using Microsoft.Win32;
@@ -66,6 +67,7 @@ namespace Melvitia.DataLinkCommon
             string httpSrvKey32 = @"HKEY_LOCAL_MACHINE\SOFTWARE\MelvitiaLoggers\DataLinkSvc\HttpServer";
             string httpSrvKey64 = @"HKEY_LOCAL_MACHINE\SOFTWARE\Wow6432Node\MelvitiaLoggers\DataLinkSvc\HttpServer";
             bool success = false;
+            List<System.Exception> errors = new List<System.Exception>();
             for (int attempt = 0; (attempt < 2) && (!success); )
             {
                 string dlCfgKey;
@@ -113,8 +115,9 @@ namespace Melvitia.DataLinkCommon
 
                     success = true;
                 }
-                catch 
+                catch (System.Exception ex)
                 {
+                    errors.Add(ex);
                     continue;
                 }
                 finally
@@ -123,7 +126,7 @@ namespace Melvitia.DataLinkCommon
                 }
             }
             if (!success)
-                throw new System.Exception("Can not get DataLink Service configuration from registry. Most probably DataLink Service was never configured via DBManager.");
+                throw new System.Exception("Can not get DataLink Service configuration from registry. Most probably DataLink Service was never configured via DBManager.", new System.AggregateException(errors));
         }
 
         public static string RegGetString(string key, string value)

@@ -23,8 +23,8 @@ namespace Melvitia.DataLinkCommon
             }
             try
             {
-                EventLog log = new EventLog(Consts.LOG);
-                log.MaximumKilobytes = 16 * 1024;
+                using (EventLog log = new EventLog(Consts.LOG))
+                    log.MaximumKilobytes = 16 * 1024;
             }
             catch { }
         }

@@ -141,7 +141,7 @@ namespace Melvitia.DataLinkCommon
                 {
                     foreach (string ip in added)
                     {
-                        sb.AppendLine(string.Format(MASK_LIST, CSS_PASSED, string.Format("{0}.{1}", ip, DataLinkConfig.Instance.DeviceServerPort)));
+                        sb.AppendLine(string.Format(MASK_LIST, CSS_PASSED, string.Format("{0}:{1}", ip, DataLinkConfig.Instance.DeviceServerPort)));
                     }
                 }
                 else

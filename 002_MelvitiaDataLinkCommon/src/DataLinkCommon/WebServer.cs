@@ -46,8 +46,10 @@ namespace Melvitia.DataLinkCommon
                             var ctx = c as HttpListenerContext;
                             try
                             {
+                                ctx.Response.StatusCode = (int)HttpStatusCode.InternalServerError; // until the page is made
                                 string rstr = _responderMethod(ctx.Request);
                                 byte[] buf = Encoding.UTF8.GetBytes(rstr);
+                                ctx.Response.StatusCode = (int)HttpStatusCode.OK;
                                 ctx.Response.ContentLength64 = buf.Length;
                                 ctx.Response.OutputStream.Write(buf, 0, buf.Length);
                             }
